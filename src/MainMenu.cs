@@ -64,7 +64,7 @@ public class MainMenu : MonoBehaviour {
 			{
 			
 				sound.SendMessage("Play_FxSound");
-				Application.LoadLevel("SelectObjective");
+				Application.LoadLevel("SelectGameMode");
                
 			}
 			

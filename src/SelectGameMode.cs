@@ -57,10 +57,9 @@ public class SelectGameMode : MonoBehaviour {
 			MainMenu.IsEndLessMode = false;
 			Application.LoadLevel("SelectObjective");
 		}
-		// The back button does nothing when pressed.
 		if( GUI.Button(new Rect(originalWidth/2+272,originalHeight/2+220,100,55),"",btnBack))
 		{
-			
+			Application.LoadLevel("Main Menu");
 		}
 		 
 		// restore matrix before returning
