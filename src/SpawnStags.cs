@@ -32,8 +32,8 @@ public class SpawnStags : MonoBehaviour {
     void Start()
     {
 	    enemykilled = 0;
-		// Best score is saved under "score", a different key from the menu's "BestHunt".
-		bestkilled = PlayerPrefs.GetInt("score", 0);
+		// Best score is saved under "BestHunt", which the main menu shows.
+		bestkilled = PlayerPrefs.GetInt("BestHunt", 0);
 		if(enemykilled >bestkilled)
 		{
 		bestkilled = enemykilled;
@@ -51,7 +51,7 @@ public class SpawnStags : MonoBehaviour {
 		if(enemykilled >bestkilled)
 		{
 		bestkilled = enemykilled;
-        PlayerPrefs.SetInt("score", bestkilled);
+        PlayerPrefs.SetInt("BestHunt", bestkilled);
 		}
 		NumberEnemies = GameObject.FindGameObjectsWithTag("Enemy").Length;	
 		
