@@ -47,8 +47,8 @@ public class StopWatch : MonoBehaviour
 		int intTime3 = (int)(guiTime * 100) % 100;
 		if(Mints > -1)
 		{
-			// With TotalMints 2, after 30 s this shows 02:29, and after 70 s 01:49.
-			Mints = TotalMints - intTime;
+			// With TotalMints 2, after 30 s this shows 01:29, and after 70 s 00:49.
+			Mints = TotalMints - 1 - intTime;
 			Seconds = 59-intTime2;
 		}
 		else
