@@ -45,7 +45,7 @@ public class StopWatch : MonoBehaviour
 		int intTime = (int) (guiTime / 60);
 		int intTime2 = (int)(guiTime % 60);
 		int intTime3 = (int)(guiTime * 100) % 100;
-		if(Mints > -1)
+		if(guiTime < TotalMints*60)
 		{
 			// With TotalMints 2, after 30 s this shows 01:29, and after 70 s 00:49.
 			Mints = TotalMints - 1 - intTime;
