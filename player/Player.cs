@@ -36,7 +36,9 @@ public static class Player
 			AddWalker<Lion_Walk>("Lion", 60, 20);
 			AddWalker<Panther_Walk>("Panther", 20, 60);
 			AddWalker<Rabbit_Walk>("Rabbit", 60, 60);
-			Add<Animation>("Tiger", "Enemy").gameObject.AddComponent<Tiger_Idle>();
+			var tiger = Add<Tiger_Idle>("Tiger", "Enemy");
+			tiger.gameObject.AddComponent<Animation>();
+			tiger.transform.position = new Vector3(40, 0, 70);
 			Add<Camera>("Main Camera", "MainCamera").gameObject.AddComponent<MouseLook>();
 			Add<StopWatch>("StopWatch");
 			Add<MissionCompletion>("MissionCompletion");
@@ -47,7 +49,6 @@ public static class Player
 			Add<SpawnStags>("SpawnStags").ZombieActivation = Enumerable.Range(0, 30).Select(i =>
 			{
 				var stag = new GameObject("Stag " + i) { tag = "Enemy" };
-				stag.transform.position = new Vector3(10 + i * 2, 0, 40);
 				stag.SetActive(false);
 				return stag;
 			}).ToArray();

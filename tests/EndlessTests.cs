@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,7 +18,9 @@ public class EndlessTests : SceneTest
 				Do("hide " + enemy.name);
 			SpawnStags.enemykilled += enemies.Length;
 		}
+		// The fourth wave, of 8, is on the field, and its banner is gone after 3 s.
 		Do("wait 3.5");
 		Assert.False(Drawn("label def \"WAVE"));
+		Assert.True(Drawn("label lablestyle \"0/8\""));
 	}
 }

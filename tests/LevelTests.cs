@@ -54,6 +54,7 @@ public class LevelTests : SceneTest
 			Do("show");
 			Assert.Equal(clips[number], tiger.animation.clip);
 		}
+		Assert.Equal(Terrain.activeTerrain.SampleHeight(tiger.transform.position) + 0.05f, tiger.transform.position.y, 3);
 	}
 
 	[Fact]
@@ -93,6 +94,11 @@ public class LevelTests : SceneTest
 		Assert.False(Controller.gameOver);
 		Do("wait 0.4");
 		Assert.True(Controller.gameOver);
+		for (int frame = 0; frame < 2; frame++)
+		{
+			Do("show");
+			Assert.True(Drawn("label danger \"00:00\"") && Drawn("texture"));
+		}
 	}
 
 	[Fact]
