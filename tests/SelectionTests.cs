@@ -57,6 +57,7 @@ public class SelectionTests : SceneTest
 		Assert.Equal("LevelOnMap", Level);
 	}
 
+	/// <summary>Every animal is shown as the scene loads, the boar too, until NextObjective's first Update.</summary>
 	[Fact]
 	public void AClickWhileTheBoarIsShownPicksIt()
 	{
