@@ -115,7 +115,7 @@ namespace UnityEngine
 	/// <summary>Heights over a grid of cells, x along the first index and z along the second.</summary>
 	public class Terrain : Component
 	{
-		public float[,] heights = new float[2, 2];
+		public float[,] heights;
 		public float cellSize = 1;
 
 		public static Terrain activeTerrain => (Terrain)FindObjectOfType(typeof(Terrain));
