@@ -42,14 +42,13 @@ public class StopWatch : MonoBehaviour
 		
 		GUI.DrawTexture(new Rect(originalWidth-295,70,301,82),timerTexture);
 		guiTime = Time.time - startTime;
-		int intTime = (int) (guiTime / 60);
-		int intTime2 = (int)(guiTime % 60);
-		int intTime3 = (int)(guiTime * 100) % 100;
+		int elapsedMinutes = (int) (guiTime / 60);
+		int elapsedSeconds = (int)(guiTime % 60);
 		if(guiTime < TotalMints*60)
 		{
 			// With TotalMints 2, after 30 s this shows 01:29, and after 70 s 00:49.
-			Mints = TotalMints - 1 - intTime;
-			Seconds = 59-intTime2;
+			Mints = TotalMints - 1 - elapsedMinutes;
+			Seconds = 59-elapsedSeconds;
 		}
 		else
 		{
