@@ -21,10 +21,10 @@ public class Lion_Walk : MonoBehaviour {
 	}
 	
 	void Update () {
-		Vector3  temptPos = transform.position;
+		Vector3  tempVect = transform.position;
 		// Offset is a twentieth of the y scale, so a scale of 20 sits 1 unit above the terrain.
 		float Ypoint = transform.localScale.y/20;
-		transform.position = new Vector3(temptPos.x, Terrain.activeTerrain.SampleHeight(temptPos) + Ypoint, temptPos.z);
+		transform.position = new Vector3(tempVect.x, Terrain.activeTerrain.SampleHeight(tempVect) + Ypoint, tempVect.z);
 		// Separate ifs let a newly picked target run in the same frame when its index is higher
 		// than the current one.
 		if(number == 0)
