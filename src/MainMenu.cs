@@ -29,11 +29,8 @@ public class MainMenu : MonoBehaviour {
 	public static int totalMission;
 	void Start ()
 	{	 
-		// The loop only ever stores 4; the count of animals that NextObjective pages through.
-		for(int x=0;x<1000;x++)
-		{
-			totalMission = 4;
-		}
+		// The count of animals that NextObjective pages through.
+		totalMission = 4;
 		sound = FindObjectOfType(typeof(Sound)) as Sound;
 	}
 	void Update ()
